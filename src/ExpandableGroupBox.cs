@@ -204,11 +204,13 @@ namespace Pelvafen.Windows.Controls {
         }
 
         public ExpandableGroupBox() {
+            // Set first: under Mono, InitializeComponent's Size already creates the handle and
+            // raises OnLoad, so the header is drawn before the constructor goes on.
+            HeaderFont = this.Font;
             InitializeComponent();
 
             // Re-runs the setter so DockPadding is applied for the default margin.
             Margin = Margin;
-            HeaderFont = this.Font;
             hg = this.CreateGraphics();
             hg.SmoothingMode  = SmoothingMode.AntiAlias;
 
