@@ -42,8 +42,8 @@ namespace Pelvafen.Windows.Controls {
         Bitmap headerBmp;
         bool expanding = false;
         /// <summary>
-        /// Set in OnLoad. Until then RecreateHeaderBmp and Redraw do nothing, so setters run during
-        /// construction draw nothing.
+        /// Set in OnLoad, which then builds the header. Until then RecreateHeaderBmp and Redraw do
+        /// nothing, so setters run during construction draw nothing.
         /// </summary>
         bool loaded;
         Font headerFont;
@@ -181,12 +181,11 @@ namespace Pelvafen.Windows.Controls {
 
                 if (expanded) {
                     this.Height = originalHeight;
+                    panel1.Visible = true;
                 }
                 else {
                     // Collapsed height is the header plus two margins, e.g. 20 + 2*5 = 30.
                     this.Height = HeaderHeight + Margin * 2;
-                    // Only hiding happens here. The expand path in timer1_Tick shows the panel
-                    // before setting Expanded.
                     panel1.Visible = false;
                 }
 
@@ -211,6 +210,9 @@ namespace Pelvafen.Windows.Controls {
 
             // Re-runs the setter so DockPadding is applied for the default margin.
             Margin = Margin;
+            // The resize in InitializeComponent has already taken one.
+            if (hg != null)
+                hg.Dispose();
             hg = this.CreateGraphics();
             hg.SmoothingMode  = SmoothingMode.AntiAlias;
 
@@ -230,6 +232,8 @@ namespace Pelvafen.Windows.Controls {
             panel1 = pnl;
         }
         public void Draw() {
+            if (hg != null)
+                hg.Dispose();
             hg = this.CreateGraphics();
             hg.SmoothingMode = SmoothingMode.AntiAlias;
             RecreateHeaderBmp();
@@ -254,10 +258,10 @@ namespace Pelvafen.Windows.Controls {
 
         /// <summary>
         /// The panel is hidden first so content is not shown while shrinking. The current height is
-        /// kept for the next expand.
+        /// kept for the next expand. A call while the collapse is running does nothing.
         /// </summary>
         public void Collapse() {
-            if (Expanded) {
+            if (Expanded && !timer1.Enabled) {
                 BeforeCollapse(this, new EventArgs());
                 panel1.Visible = false;
                 originalHeight = this.Height;
@@ -271,12 +275,14 @@ namespace Pelvafen.Windows.Controls {
         /// </summary>
         private void RecreateHeaderBmp() {
             if (loaded) {
+                if (headerBmp != null)
+                    headerBmp.Dispose();
                 headerBmp = new Bitmap(this.Width, HeaderHeight + Margin + 1);
                 Graphics g = Graphics.FromImage(headerBmp);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 g.Clear(this.BackColor);
 
-                Pen p = new Pen(new SolidBrush(BorderColor), 1);
+                Pen p = new Pen(BorderColor, 1);
                 Rectangle rc = new Rectangle(Margin,
                     Margin,
                     this.Width - (Margin * 2),
@@ -303,7 +309,8 @@ namespace Pelvafen.Windows.Controls {
                     90);
 
                 LinearGradientBrush hb = new LinearGradientBrush(rc, HeaderColor1, HeaderColor2, headerGradientMode);
-                g.FillRegion(hb, new Region(gp));
+                Region rg = new Region(gp);
+                g.FillRegion(hb, rg);
 
                 g.DrawLine(p, Margin + ArcRadius, Margin, this.Width - Margin - ArcRadius, Margin);
                 g.DrawLine(p, Margin, HeaderHeight + Margin, this.Width - Margin, HeaderHeight + Margin);
@@ -328,24 +335,28 @@ namespace Pelvafen.Windows.Controls {
                 if (!Expanded) {
                     i = 1;
                 }
-                g.DrawImage(imageList1.Images[i],
-                    this.Width - Margin - ArcRadius - imageList1.Images[i].Width,
-                    Margin + (HeaderHeight / 2) - (imageList1.Images[i].Height / 2));
+                // The image list hands out a new copy of the glyph on each call.
+                Image glyph = imageList1.Images[i];
+                g.DrawImage(glyph,
+                    this.Width - Margin - ArcRadius - glyph.Width,
+                    Margin + (HeaderHeight / 2) - (glyph.Height / 2));
 
-                g.DrawEllipse(new Pen(new SolidBrush(Color.FromArgb(150, 150, 150))),
-                    this.Width - Margin - ArcRadius - imageList1.Images[i].Width,
-                    Margin + (HeaderHeight / 2) - (imageList1.Images[i].Height / 2),
-                    imageList1.Images[i].Width - 1,
-                    imageList1.Images[i].Height - 1);
+                Pen ep = new Pen(Color.FromArgb(150, 150, 150));
+                g.DrawEllipse(ep,
+                    this.Width - Margin - ArcRadius - glyph.Width,
+                    Margin + (HeaderHeight / 2) - (glyph.Height / 2),
+                    glyph.Width - 1,
+                    glyph.Height - 1);
 
                 Rectangle rText = rc;
                 // Text area excludes both corner radii and the glyph.
-                rText.Width = rText.Width - (ArcRadius * 2) - imageList1.Images[i].Width;
+                rText.Width = rText.Width - (ArcRadius * 2) - glyph.Width;
                 rText.X = rText.X + ArcRadius;
 
                 if (Icon != null) {
                     g.DrawImage(Icon, Margin + HeaderHeight / 2 - Icon.Width / 2, Margin + HeaderHeight / 2 - Icon.Height / 2, Icon.Width, Icon.Height);
-                    rText.X = Icon.Width + 5;
+                    // The text starts 5 pixels right of the icon, and keeps its right end.
+                    rText = Rectangle.FromLTRB(Margin + HeaderHeight / 2 - Icon.Width / 2 + Icon.Width + 5, rText.Top, rText.Right, rText.Bottom);
                 }
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Near;
@@ -355,7 +366,18 @@ namespace Pelvafen.Windows.Controls {
                 // applies at once.
                 if (!Enabled)
                     textcolor = Color.FromArgb(128, HeaderTextColor.R, HeaderTextColor.G, HeaderTextColor.B);
-                g.DrawString(Title, HeaderFont, new SolidBrush(textcolor), rText, sf);
+                SolidBrush tb = new SolidBrush(textcolor);
+                g.DrawString(Title, HeaderFont, tb, rText, sf);
+
+                tb.Dispose();
+                sf.Dispose();
+                glyph.Dispose();
+                ep.Dispose();
+                rg.Dispose();
+                hb.Dispose();
+                gp.Dispose();
+                p.Dispose();
+                g.Dispose();
             }
         }
 
@@ -368,7 +390,7 @@ namespace Pelvafen.Windows.Controls {
             if (loaded) {
                 hg.Clear(this.BackColor);
 
-                Pen p = new Pen(new SolidBrush(BorderColor), 1);
+                Pen p = new Pen(BorderColor, 1);
                 Rectangle rc = new Rectangle(Margin,
                     Margin,
                     this.Width - (Margin * 2),
@@ -395,8 +417,9 @@ namespace Pelvafen.Windows.Controls {
                     gp.AddLine(Margin, HeaderHeight + Margin, this.Width - Margin, HeaderHeight + Margin);
 
                     SolidBrush hb = new SolidBrush(ContentBackColor);
+                    Region rg = new Region(gp);
 
-                    hg.FillRegion(hb, new Region(gp));
+                    hg.FillRegion(hb, rg);
                     hg.DrawLine(p, this.Width - Margin, HeaderHeight + Margin, this.Width - Margin, this.Height - Margin - ArcRadius);
                     hg.DrawLine(p, this.Width - Margin - ArcRadius, this.Height - Margin, Margin + ArcRadius, this.Height - Margin);
                     hg.DrawLine(p, Margin, this.Height - Margin - ArcRadius, Margin, HeaderHeight + Margin);
@@ -412,6 +435,10 @@ namespace Pelvafen.Windows.Controls {
                         ArcRadius * 2,
                         90,
                         90);
+
+                    rg.Dispose();
+                    hb.Dispose();
+                    gp.Dispose();
                 }
 
                 // The header is drawn last so it covers the top of the body outline.
@@ -420,6 +447,7 @@ namespace Pelvafen.Windows.Controls {
                 if (Icon != null) {
                     hg.DrawImage(Icon, Margin + HeaderHeight / 2 - Icon.Width / 2, Margin + HeaderHeight / 2 - Icon.Height / 2, Icon.Width, Icon.Height);
                 }
+                p.Dispose();
             }
         }
 
@@ -429,12 +457,14 @@ namespace Pelvafen.Windows.Controls {
         }
 
         /// <summary>
-        /// A new Graphics is taken for the resized window. Header height does not depend on control
-        /// height, so only a width change rebuilds it.
+        /// A new Graphics is taken for the resized window, and the old one released. Header height
+        /// does not depend on control height, so only a width change rebuilds it.
         /// </summary>
         protected override void OnSizeChanged(EventArgs e) {
             base.OnSizeChanged(e);
 
+            if (hg != null)
+                hg.Dispose();
             hg = this.CreateGraphics();
             hg.SmoothingMode = SmoothingMode.AntiAlias;
             if (this.Width != originalWidth)
@@ -453,6 +483,7 @@ namespace Pelvafen.Windows.Controls {
         protected override void OnLoad(EventArgs e) {
             base.OnLoad(e);
             loaded = true;
+            RecreateHeaderBmp();
         }
         protected override void OnMouseMove(MouseEventArgs e) {
             base.OnMouseMove(e);

@@ -13,6 +13,9 @@ namespace Pelvafen.Windows.Controls {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            // The thumbnail is made for this cell alone.
+            if (disposing && pictureBox1.Image != null)
+                pictureBox1.Image.Dispose();
             base.Dispose(disposing);
         }
 

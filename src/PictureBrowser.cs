@@ -68,10 +68,13 @@ namespace Pelvafen.Windows.Controls {
         /// Stops the background load and drops both queued and shown thumbnails.
         /// </summary>
         public void StopAllThread() {
-            if (t != null)
+            if (t != null) {
                 t.Abort();
+                t.Join();
+            }
             images.Clear();
-            tlp2.Controls.Clear();
+            while (tlp2.Controls.Count > 0)
+                tlp2.Controls[0].Dispose();
         }
         void LoadTree() {
 
@@ -114,34 +117,43 @@ namespace Pelvafen.Windows.Controls {
                 foreach (string jpg in jpgs) {
                     
                     if (this.FindForm().IsDisposed) {
-                        images.Clear();
+                        lock (images)
+                            images.Clear();
                         break;
                     }
-                    ImageControl ic = new ImageControl();                    
-                    Image img = Image.FromFile(jpg);
-                    // Width is fixed at 120 and height keeps the aspect ratio. Multiplying before
-                    // dividing keeps precision: 4000x3000 gives 3000*120/4000 = 90, whereas
-                    // 3000/4000 first would be 0.
-                    Image resizedImage = img.GetThumbnailImage(120, img.Height * 120 / img.Width, null, IntPtr.Zero);
-                    FileInfo fi = new FileInfo(jpg);
-                    ic.Tag = fi;
-                    ic.Picture.Image = resizedImage;
-                    if (showPictureInfo) {
-                        // Size uses 1000 bytes per KB, e.g. 2,500,000 bytes shows "2500 KB".
-                        ic.Text = fi.Name + Environment.NewLine + fi.Length / 1000 + " KB        " + img.Width + " X " + img.Height;
+                    // A file that cannot be read as an image is skipped, and the rest still load.
+                    try {
+                        ImageControl ic = new ImageControl();
+                        // Image.FromFile keeps the file locked until disposed, which using does even
+                        // when the thumbnail fails. The thumbnail is a separate image and stays usable.
+                        using (Image img = Image.FromFile(jpg)) {
+                            // Width is fixed at 120 and height keeps the aspect ratio. Multiplying before
+                            // dividing keeps precision: 4000x3000 gives 3000*120/4000 = 90, whereas
+                            // 3000/4000 first would be 0.
+                            Image resizedImage = img.GetThumbnailImage(120, img.Height * 120 / img.Width, null, IntPtr.Zero);
+                            FileInfo fi = new FileInfo(jpg);
+                            ic.Tag = fi;
+                            ic.Picture.Image = resizedImage;
+                            if (showPictureInfo) {
+                                // Size uses 1000 bytes per KB, e.g. 2,500,000 bytes shows "2500 KB".
+                                ic.Text = fi.Name + Environment.NewLine + fi.Length / 1000 + " KB        " + img.Width + " X " + img.Height;
+                            }
+                            lock (images)
+                                images.Enqueue(ic);
+                            Debug("insert record " + fi.Name);
+                        }
                     }
-                    // Image.FromFile keeps the file locked until disposed. The thumbnail is a
-                    // separate image and stays usable.
-                    img.Dispose();                    
-                    images.Enqueue(ic);                    
-                    Debug("insert record " + fi.Name);
+                    catch (Exception ex) {
+                        Debug("oops, error at " + jpg + " : " + ex.Message);
+                    }
                 }
 
             }
             catch (Exception ex) {
                 // Only queued thumbnails are dropped. Ones already moved into the grid stay.
                 Debug("oops, error at refresh listing : " + ex.Message);
-                images.Clear();
+                lock (images)
+                    images.Clear();
                 
             }
         }
@@ -151,16 +163,19 @@ namespace Pelvafen.Windows.Controls {
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e) {
             try {
-                while (images.Count > 0) {
-                    ImageControl ic = images.Dequeue();
-                    if (ic != null) {                                                
-                        tlp2.Controls.Add(ic);
-                        tlp2.Select();                        
-                        // Marks the loading folder gray once its thumbnails arrive. The mark is
-                        // cleared on the next selection.
-                        treeView1.SelectedNode.BackColor = Color.Gray;
-                        FileInfo fi = (FileInfo)ic.Tag;
-                        Debug("Added images of " + fi.Name + " into listing");
+                // The loading thread fills the queue meanwhile.
+                lock (images) {
+                    while (images.Count > 0) {
+                        ImageControl ic = images.Dequeue();
+                        if (ic != null) {
+                            tlp2.Controls.Add(ic);
+                            tlp2.Select();
+                            // Marks the loading folder gray once its thumbnails arrive. The mark is
+                            // cleared on the next selection.
+                            treeView1.SelectedNode.BackColor = Color.Gray;
+                            FileInfo fi = (FileInfo)ic.Tag;
+                            Debug("Added images of " + fi.Name + " into listing");
+                        }
                     }
                 }
                 
@@ -190,16 +205,20 @@ namespace Pelvafen.Windows.Controls {
         }
 
         /// <summary>
-        /// Reselecting the current node does nothing. The old load is stopped and the queue and
-        /// grid are cleared before the new thread starts, so thumbnails of two folders never mix.
+        /// Reselecting the current node does nothing. The old load is stopped and waited for, and the
+        /// queue and grid are cleared before the new thread starts, so thumbnails of two folders never
+        /// mix. The removed thumbnails are disposed.
         /// </summary>
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e) {
             if (e.Node != preSelectedNode) {
                 totalObjects = "";
-                if(t!=null)
+                if(t!=null) {
                     t.Abort();
+                    t.Join();
+                }
                 images.Clear();
-                tlp2.Controls.Clear();
+                while (tlp2.Controls.Count > 0)
+                    tlp2.Controls[0].Dispose();
 
                 //preselect node
                 TreeNode node = e.Node;

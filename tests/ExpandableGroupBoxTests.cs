@@ -134,6 +134,10 @@ namespace Pelvafen.Windows.Controls.Tests {
                 box.Collapse();
                 UI.Pump(() => false, 200);
                 Assert.Equal(30, box.Height);
+                box.Expanded = true;
+                Assert.Equal(520, box.Height);
+                Assert.True(box.Panel.Visible);
+                box.Expanded = false;
 
                 box.SetExpandedHeight(300);
                 box.Expand();

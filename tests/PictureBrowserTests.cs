@@ -27,13 +27,23 @@ namespace Pelvafen.Windows.Controls.Tests {
 
         [Fact]
         public void SelectingAFolderLoadsItsThumbnails() {
+            string loading = UI.Folder(Enumerable.Repeat(new Size(1600, 1200), 20).ToArray());
             string dir = UI.Folder(new Size(400, 300), new Size(300, 600));
             File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a picture");
             using (MainForm form = UI.ShowExample()) {
                 form.browser.ColumnCount = 2;
-                UI.SelectFolder(form.browser, dir);
+                UI.SelectFolder(form.browser, loading);
                 TableLayoutPanel grid = UI.Grid(form.browser);
+                Assert.True(UI.Pump(() => grid.Controls.Count > 0));
+                ImageControl old = (ImageControl)grid.Controls[0];
+                Image thumb = old.Picture.Image;
+
+                UI.SelectFolder(form.browser, dir);
                 Assert.True(UI.Pump(() => grid.Controls.Count == 2 && UI.Status(form.browser).StartsWith("Total")));
+                UI.Pump(() => false, 1500);
+                Assert.Equal(2, grid.Controls.Count);
+                Assert.True(old.IsDisposed);
+                Assert.Throws<ArgumentException>(() => thumb.Width);
 
                 Assert.Equal(2, grid.ColumnCount);
                 Assert.Equal("Total 2 image objects found. ( 0 images selected. )", UI.Status(form.browser));
@@ -58,18 +68,19 @@ namespace Pelvafen.Windows.Controls.Tests {
         }
 
         [Fact]
-        public void EmptyFolderAndBrokenJpgShowNoThumbnails() {
+        public void EmptyFolderShowsNoThumbnailsAndABrokenJpgIsSkipped() {
             string empty = UI.Folder();
-            string broken = UI.Folder();
+            string broken = UI.Folder(new Size(40, 30), new Size(40, 30));
             File.WriteAllText(Path.Combine(broken, "bad.jpg"), "not a picture");
             using (MainForm form = UI.ShowExample()) {
                 UI.SelectFolder(form.browser, empty);
                 Assert.True(UI.Pump(() => UI.Status(form.browser) == "Total 0 image objects found. ( 0 images selected. )"));
+                Assert.Empty(UI.Grid(form.browser).Controls);
 
                 UI.SelectFolder(form.browser, broken);
-                Assert.True(UI.Pump(() => UI.Status(form.browser) == "Total 1 image objects found. ( 0 images selected. )"));
+                Assert.True(UI.Pump(() => UI.Status(form.browser) == "Total 3 image objects found. ( 0 images selected. )"));
                 UI.Pump(() => false, 700);
-                Assert.Empty(UI.Grid(form.browser).Controls);
+                Assert.Equal(new[] { "1.jpg", "2.jpg" }, UI.Grid(form.browser).Controls.Cast<ImageControl>().Select(ic => ((FileInfo)ic.Tag).Name).OrderBy(s => s));
             }
         }
 
