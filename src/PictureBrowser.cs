@@ -101,7 +101,7 @@ namespace Pelvafen.Windows.Controls {
                 }
 
             }
-            catch (Exception ex) {
+            catch (Exception) {
             }
         }
         void RefreshListing() {
@@ -184,8 +184,8 @@ namespace Pelvafen.Windows.Controls {
                 Debug("oops, error at timer tick : " + ex.Message);
             }
             int checkedCount = 0;
-            foreach (object x in tlp2.Controls) {
-                if(((ImageControl)x).IsCheck)
+            foreach (ImageControl x in tlp2.Controls) {
+                if(x.IsCheck)
                     checkedCount ++;
             }
             lblStatus.Text = totalObjects + "( " + checkedCount + " images selected. )";
@@ -193,14 +193,14 @@ namespace Pelvafen.Windows.Controls {
         }
 
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e) {
-            foreach (object x in tlp2.Controls) {
-                ((ImageControl)x).IsCheck = true;
+            foreach (ImageControl x in tlp2.Controls) {
+                x.IsCheck = true;
             }
         }
 
         private void unSelectAllToolStripMenuItem_Click(object sender, EventArgs e) {
-            foreach (object x in tlp2.Controls) {
-                ((ImageControl)x).IsCheck = false;
+            foreach (ImageControl x in tlp2.Controls) {
+                x.IsCheck = false;
             }
         }
 
